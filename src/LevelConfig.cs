@@ -6,7 +6,6 @@
  */
 using System;
 using UnityEngine;
-using System.Runtime.Remoting.Messaging;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
