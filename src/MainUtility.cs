@@ -229,6 +229,8 @@ public class MainUtility : MonoBehaviour
         {
             Timer1();
         }
+
+        GiftBagTimeCount();
     }
 
 
@@ -242,8 +244,8 @@ public class MainUtility : MonoBehaviour
         {
             string date = PlayerPrefs.GetString("FirstInTime");
             System.DateTime t2 = System.DateTime.Parse(date);
-            int t = (t2 - System.DateTime.Now).Seconds;
-            if (t < 0)
+            int t = (int)(t2 - System.DateTime.Now).TotalSeconds;
+            if (t <= 0)
             {
                 PlayerPrefs.SetInt("ShowGiftBag", 3);
                 _isGiftBagTimeOver = true;
@@ -554,11 +556,11 @@ public class MainUtility : MonoBehaviour
                 case SystemLanguage.ChineseSimplified:
                 case SystemLanguage.ChineseTraditional:
                     PlayerPrefs.SetInt("Languages", (int)LanguageType.Chinese);
-                    I2.Loc.LocalizationManager.CurrentLanguage = PlayerPrefs.GetInt("Languages") == (int)LanguageType.English ? "English" : " Chinese";
+                    I2.Loc.LocalizationManager.CurrentLanguage = PlayerPrefs.GetInt("Languages") == (int)LanguageType.English ? "English" : "Chinese";
                     break;
                 default:
                     PlayerPrefs.SetInt("Languages", (int)LanguageType.English);
-                    I2.Loc.LocalizationManager.CurrentLanguage = PlayerPrefs.GetInt("Languages") == (int)LanguageType.English ? "English" : " Chinese";
+                    I2.Loc.LocalizationManager.CurrentLanguage = PlayerPrefs.GetInt("Languages") == (int)LanguageType.English ? "English" : "Chinese";
                     break;
             }
             PlayerPrefs.SetInt(PLAYER_PREFS_IS_FIRST_IN, 1);
