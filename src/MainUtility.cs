@@ -124,7 +124,6 @@ public class MainUtility : MonoBehaviour
             PlayerPrefs.SetInt("AmplifyColor", 3);
             PlayerPrefs.SetFloat("ViewDistance", 430f);
             PlayerPrefs.SetInt("Coins", startingScore);
-            PlayerPrefs.SetInt("Languages", 3);
             PlayerPrefs.SetInt("FirstRun", 3);
             Debug.Log("test:" + System.DateTime.Now.AddDays(1).ToString("G"));
             PlayerPrefs.SetString("FirstInTime", System.DateTime.Now.AddDays(1).ToString("G"));
