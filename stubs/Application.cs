@@ -11,7 +11,6 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        WindowsEditor = 7,
         Android = 11
     }
 

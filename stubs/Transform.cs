@@ -35,7 +35,6 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get { return Quaternion.Euler(eulerAngles); }
-            set { eulerAngles = value.eulerAngles; }
         }
 
         public Transform parent
