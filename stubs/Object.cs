@@ -60,34 +60,20 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject clone = GameObjectOf(original).Clone(null);
+            GameObject clone = ((GameObject)(Object)original).Clone(null);
             clone.transform.position = position;
             clone.transform.eulerAngles = rotation.eulerAngles;
-            return Result(original, clone);
+            return (T)(Object)clone;
         }
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
-            return Result(original, GameObjectOf(original).Clone(parent));
-        }
-
-        static GameObject GameObjectOf(Object original)
-        {
-            return original as GameObject ?? ((Component)original).gameObject;
-        }
-
-        static T Result<T>(T original, GameObject clone) where T : Object
-        {
-            if (original is Component)
-            {
-                return (T)(Object)clone.GetComponent(original.GetType());
-            }
-            return (T)(Object)clone;
+            return (T)(Object)((GameObject)(Object)original).Clone(parent);
         }
 
         public static void DontDestroyOnLoad(Object target)
         {
-            Transform t = GameObjectOf(target).transform;
+            Transform t = ((GameObject)target).transform;
             while (t.parent != null)
             {
                 t = t.parent;
@@ -230,11 +216,6 @@ namespace UnityEngine
                 }
             }
             return default(T);
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return components.Find(type.IsInstanceOfType);
         }
 
         public T GetComponentInParent<T>()
