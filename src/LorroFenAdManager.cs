@@ -1389,6 +1389,7 @@ public class Shop : MonoBehaviour
                     gameObject.SetActive(false);
                     diaLogObj.SetActive(true);
                     txt_dialog.text = PlayerPrefs.GetInt("Languages") == 0 ? "Get " + watchVedioGold + " coins" : "获得 " + watchVedioGold + " 金币";
+                    PlayerData.Instace.FreeGoldSuccess();
                     mainUtility.ShowFreeGoldButton();
 
                 }

@@ -627,7 +627,7 @@ public class MainUtility : MonoBehaviour
 
     public int CoolTime()
     {
-        int result = PlayerData.GetTimeNowTimeStamp() - PlayerPrefs.GetInt("LastFreeGoldDay");
+        int result = PlayerData.GetTimeNowTimeStamp() - PlayerPrefsTools.LastFreeGoldDate;
         return result;
     }
 
@@ -649,11 +649,6 @@ public class MainUtility : MonoBehaviour
             second--;
             _txtTimer.text = string.Format("{0:d2}:{1:d2}:{2:d2}", second / 3600, second / 60, second % 60);
             nextTime = Time.time + 1;
-            if (second <= 0)
-            {
-
-                enabled = false;//如果倒计时等于0，那么禁用脚本（这样不仅前面的if，if里面的代码也都不执行了）
-            }
         }
     }
 

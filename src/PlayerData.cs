@@ -488,6 +488,7 @@ public class PlayerData : MonoBehaviour
         // Starting from 3, the third call leaves 0 and CanFreeGold turns false.
         _freeGoldTimes--;
         PlayerPrefsTools.SetRemainingFreeGoldTimes(_freeGoldTimes);
+        PlayerPrefs.SetInt(PlayerPrefsNames.LastFreeGoldRecordStamp, GetTimeNowTimeStamp());
     }
     //金币挑战成功
     /// <summary>金币挑战成功</summary>

@@ -61,7 +61,7 @@ public class PlayerPrefsNames
 	public const string LastAchievementMonth = "LastAchievementMonth";
 	public const string LastAchievementDay = "LastAchievementDay";
 
-	public const string LastFreeGoldRecordStamp = "LastFreeGoldDay";		// 记录时间戳
+	public const string LastFreeGoldRecordStamp = "LastFreeGoldRecordStamp";		// 记录时间戳
 	public const string CurrentFreeGoldDay = "";
 
 	/// <summary>
