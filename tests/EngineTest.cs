@@ -91,6 +91,14 @@ public abstract class EngineTest : IDisposable
         return Scenes.Make(name, parent, false);
     }
 
+    /// <summary>The date PlayerData.Init takes as the last day played.</summary>
+    protected static void SetResurgenceDate(DateTime date)
+    {
+        PlayerPrefs.SetInt("LastResurgenceYear", date.Year);
+        PlayerPrefs.SetInt("LastResurgenceMonth", date.Month);
+        PlayerPrefs.SetInt("LastResurgenceDay", date.Day);
+    }
+
     protected bool Logged(string text)
     {
         return Log.Exists(line => line.Contains(text));

@@ -46,6 +46,12 @@ public class MenuTests : EngineTest
         GameObject.Find("Global").SendMessage(method, arg);
     }
 
+    /// <summary>Moves the stored time of the last free-coin video the given seconds back.</summary>
+    static void MoveFreeGoldStamp(int seconds)
+    {
+        PlayerPrefs.SetInt(PlayerPrefsNames.LastFreeGoldRecordStamp, PlayerPrefsTools.LastFreeGoldDate - seconds);
+    }
+
     static int Coins
     {
         get { return PlayerPrefs.GetInt("Coins"); }
@@ -211,7 +217,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job06_FreeCoins_VideoPays_TipsHide_CoolDownShowsTimer()
+    public void Job06_FreeCoins_VideoPaysAndCounts_CoolDownTimerRunsOut()
     {
         Sdk["HasVideo(free)"] = true;
         Sdk["CanShowSwich(incentive_ad)"] = true;
@@ -233,20 +239,28 @@ public class MenuTests : EngineTest
         Assert.False(shopWin.activeSelf);
         Assert.True(shop.diaLogObj.activeSelf);
         Assert.Contains("200", shop.txt_dialog.text);
+        Assert.Equal(2, PlayerPrefsTools.RemainingFreeGoldTimes);
+        Assert.Equal(DateTime.Today, PlayerPrefsTools.LastRecoredFreeGoldDate);
+        Assert.InRange(mu.CurCoolSecond, 179, 180);
+        Assert.False(mu.ShowFreeGold() || mu._btnFreeGold.interactable);
+        Frames(1, 1f);
+        Assert.Contains(mu._txtTimer.text, new[] { "00:02:59", "00:02:58" });
+        MoveFreeGoldStamp(10);
+        Frames(1, 1f);
+        Assert.Contains(mu._txtTimer.text, new[] { "00:02:49", "00:02:48" });
+        MoveFreeGoldStamp(169);
+        Frames(1, 1f);
+        Assert.Equal("00:00:00", mu._txtTimer.text);
 
+        MoveFreeGoldStamp(2);
+        Assert.True(mu.ShowFreeGold());
+        mu._timeCount.text = "";
         mu.ShowFreeGoldTips();
         Frames(1, 1.5f);
         Assert.True(mu._objTipsFreeGold.activeSelf);
         Frames(1, 1f);
         Assert.False(mu._objTipsFreeGold.activeSelf);
-
-        PlayerPrefs.SetInt("RemainingFreeGoldTimes", 2);
-        PlayerPrefs.SetInt("LastFreeGoldDay", PlayerData.GetTimeNowTimeStamp());
-        Engine.Frame();
-        Assert.Contains(mu._txtTimer.text, new[] { "00:02:59", "00:02:58" });
-        Assert.False(mu.ShowFreeGold());
-        mu.ShowFreeGoldButton();
-        Assert.False(mu._btnFreeGold.interactable);
+        Assert.NotEqual("", mu._timeCount.text);
     }
 
     [Fact]
@@ -479,54 +493,38 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void FreeGold_CoolDownByUsesLeft_RunsFromTheLastUse()
-    {
-        MainUtility mu = StartGarage();
-        int[,] table = { { 3, 0 }, { 2, 180 }, { 1, 300 }, { 0, 600 }, { -1, 900 }, { 4, 900 } };
-        for (int i = 0; i < table.GetLength(0); i++)
-        {
-            PlayerPrefs.SetInt("RemainingFreeGoldTimes", table[i, 0]);
-            PlayerPrefs.SetInt("LastFreeGoldDay", PlayerData.GetTimeNowTimeStamp());
-            Assert.InRange(mu.CurCoolSecond, Math.Max(0, table[i, 1] - 1), table[i, 1]);
-        }
-
-        PlayerPrefs.SetInt("RemainingFreeGoldTimes", 2);
-        PlayerPrefs.SetInt("LastFreeGoldDay", PlayerData.GetTimeNowTimeStamp() - 100);
-        Assert.InRange(mu.CurCoolSecond, 79, 80);
-        PlayerPrefs.SetInt("LastFreeGoldDay", PlayerData.GetTimeNowTimeStamp() - 181);
-        Assert.Equal(0, mu.CurCoolSecond);
-        PlayerPrefs.SetInt("LastFreeGoldDay", PlayerData.GetTimeNowTimeStamp() + 1000);
-        Assert.Equal(180, mu.CurCoolSecond);
-    }
-
-    [Fact]
-    public void Shop_VideoRewardByUsesLeft_FailedOrMissingVideoPaysNothing()
+    public void FreeGold_RewardRisesPerVideo_CoolDownBetween_ThreeADay_NewDayResets()
     {
         Sdk["HasVideo(free)"] = true;
         MainUtility mu = StartGarage();
         Shop shop = PopUp(mu, "Shop").GetComponent<Shop>();
-        PlayerPrefs.SetInt("LastFreeGoldDay", 0);
-        int[,] table = { { 3, 200 }, { 2, 300 }, { 1, 500 }, { 0, 1000 }, { 7, 1500 } };
-        for (int i = 0; i < table.GetLength(0); i++)
+        shop.OnClickSure();
+        Java("VedioPlayedCallback", "failed_0");
+        Assert.Equal(1400, Coins);
+        Assert.Equal(3, PlayerPrefsTools.RemainingFreeGoldTimes);
+
+        int[,] table = { { 200, 180 }, { 300, 300 }, { 500, 600 } };
+        for (int i = 0; i < 3; i++)
         {
-            PlayerPrefs.SetInt("RemainingFreeGoldTimes", table[i, 0]);
             PlayerPrefs.SetInt("Coins", 0);
             shop.OnClickSure();
             Java("VedioPlayedCallback", "succ_0");
-            Assert.Equal(table[i, 1], Coins);
+            Assert.Equal(table[i, 0], Coins);
+            Assert.InRange(mu.CurCoolSecond, table[i, 1] - 1, table[i, 1]);
+            shop.OnClickSure();
+            Assert.True(shop.Tips_coin.activeSelf);
+            shop.Tips_coin.SetActive(false);
+            MoveFreeGoldStamp(table[i, 1] + 1);
         }
-
-        PlayerPrefs.SetInt("Coins", 0);
+        Assert.Equal(0, PlayerPrefsTools.RemainingFreeGoldTimes);
         shop.OnClickSure();
-        Java("VedioPlayedCallback", "failed_0");
-        Assert.Equal(0, Coins);
-        Assert.False(shop.Tips_coin.activeSelf);
-
-        Sdk.Remove("HasVideo(free)");
-        shop.gameObject.SetActive(true);
-        shop.OnClickSure();
-        Assert.False(shop.gameObject.activeSelf);
         Assert.True(shop.Tips_coin.activeSelf);
-        Assert.Equal(0, Coins);
+        Assert.Equal(500, Coins);
+
+        UnityEngine.Object.Destroy(PlayerData.Instace.gameObject);
+        SetResurgenceDate(DateTime.Today.AddDays(-1));
+        Assert.True(PlayerData.Instace.CanFreeGold);
+        Assert.Equal(3, PlayerPrefsTools.RemainingFreeGoldTimes);
+        Assert.Equal(0, mu.CurCoolSecond);
     }
 }

@@ -26,13 +26,6 @@ public class ServiceTests : EngineTest
         get { return PlayerPrefs.GetInt("Coins"); }
     }
 
-    static void SetResurgenceDate(DateTime date)
-    {
-        PlayerPrefs.SetInt("LastResurgenceYear", date.Year);
-        PlayerPrefs.SetInt("LastResurgenceMonth", date.Month);
-        PlayerPrefs.SetInt("LastResurgenceDay", date.Day);
-    }
-
     static void UsesUp(int max, Func<bool> can, Action success, Func<int> stored)
     {
         for (int left = max; left > 0; left--)
