@@ -72,7 +72,11 @@ namespace UnityEngine
             keysDown.Add(key);
         }
 
-        public static void Reset()
+        /// <summary>
+        /// Drops everything, as a new run of the program; PlayerPrefs are left empty, or read back
+        /// from PlayerPrefs.txt as a program start does when keepSavedPrefs is set.
+        /// </summary>
+        public static void Reset(bool keepSavedPrefs = false)
         {
             foreach (GameObject go in GameObject.all.ToArray())
             {
@@ -89,7 +93,7 @@ namespace UnityEngine
             Time.timeScale = 1;
             QuitRequested = false;
             SceneManager.Reset();
-            PlayerPrefs.Clear();
+            PlayerPrefs.Clear(keepSavedPrefs);
         }
 
         internal static bool GetKeyDown(KeyCode key)

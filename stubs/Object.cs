@@ -306,7 +306,12 @@ namespace UnityEngine
 
         internal GameObject Clone(Transform parent)
         {
-            GameObject clone = CopyInactive(parent);
+            Dictionary<Object, Object> copies = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
+            GameObject clone = CopyInactive(parent, copies);
+            foreach (Object copy in copies.Values)
+            {
+                (copy as Component)?.PointInto(copies);
+            }
             clone.name = name + "(Clone)";
             clone._activeSelf = _activeSelf;
             if (clone.activeInHierarchy)
@@ -316,9 +321,12 @@ namespace UnityEngine
             return clone;
         }
 
-        GameObject CopyInactive(Transform parent)
+        /// <summary>Copies the hierarchy, recording each original object's copy.</summary>
+        GameObject CopyInactive(Transform parent, Dictionary<Object, Object> copies)
         {
             GameObject copy = new GameObject(name, _transform is RectTransform ? new[] { typeof(RectTransform) } : new Type[0]);
+            copies[this] = copy;
+            copies[_transform] = copy._transform;
             copy._activeSelf = false;
             copy.tag = tag;
             copy._transform.SetParent(parent, false);
@@ -329,12 +337,12 @@ namespace UnityEngine
             {
                 if (!(c is Transform))
                 {
-                    copy.components.Add(c.CopyTo(copy));
+                    copy.components.Add((Component)(copies[c] = c.CopyTo(copy)));
                 }
             }
             foreach (Transform child in _transform.children)
             {
-                GameObject childCopy = child.gameObject.CopyInactive(copy._transform);
+                GameObject childCopy = child.gameObject.CopyInactive(copy._transform, copies);
                 childCopy._activeSelf = child.gameObject._activeSelf;
             }
             return copy;
@@ -416,6 +424,34 @@ namespace UnityEngine
             Component copy = (Component)MemberwiseClone();
             copy._gameObject = owner;
             return copy;
+        }
+
+        /// <summary>
+        /// Points this copy's fields, and the elements of its arrays, that name an object of the
+        /// copied hierarchy at that object's copy; the arrays themselves are copied.
+        /// </summary>
+        internal void PointInto(Dictionary<Object, Object> copies)
+        {
+            for (Type type = GetType(); type != typeof(Component); type = type.BaseType)
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                {
+                    object value = field.GetValue(this);
+                    if (value is Object[] array)
+                    {
+                        Object[] copy = (Object[])array.Clone();
+                        for (int i = 0; i < copy.Length; i++)
+                        {
+                            copy[i] = copy[i] is Object o && copies.TryGetValue(o, out Object c) ? c : copy[i];
+                        }
+                        field.SetValue(this, copy);
+                    }
+                    else if (value is Object original && copies.TryGetValue(original, out Object counterpart))
+                    {
+                        field.SetValue(this, counterpart);
+                    }
+                }
+            }
         }
     }
 

@@ -110,9 +110,9 @@ namespace UnityEngine
             File.WriteAllLines(FilePath, lines);
         }
 
-        internal static void Clear()
+        internal static void Clear(bool readSaved)
         {
-            values = new Dictionary<string, object>();
+            values = readSaved ? null : new Dictionary<string, object>();
         }
     }
 }
