@@ -431,7 +431,6 @@ public class PlayerData : MonoBehaviour
             PlayerPrefsTools.RecordFreeGoldTime();
             PlayerPrefsTools.RecordCoinsResurgenceTime();
             PlayerPrefsTools.RecordAchievementTime();
-            PlayerPrefsTools.RecordGoIntoTime();
             // Clears the stored "Signed" flag once per new day.
             PlayerPrefs.SetInt("Signed", 0);//首次进入游戏
 
