@@ -34,15 +34,20 @@ public class DrivingTests : EngineTest
         return timer;
     }
 
+    /// <summary>The spawned truck's horn; the truck prefab plays it on a child's AudioSource.</summary>
     static VehicleHorn BuildHorn()
     {
-        GameObject truck = Inactive("Truck");
+        GameObject truck = Scenes.Make("Truck", Inactive("Prefabs").transform);
         VehicleHorn horn = truck.AddComponent<VehicleHorn>();
-        horn.hornSource = truck.AddComponent<AudioSource>();
+        horn.hornSource = Scenes.Make<AudioSource>("Speaker", truck.transform);
         horn.horn = AudioClip.Create("horn", 88200, 1, 44100, false);
         horn.airBrake = AudioClip.Create("airBrake", 44100, 1, 44100, false);
-        truck.SetActive(true);
-        return horn;
+        GameObject root = Inactive("VehicleSpawner");
+        VehicleSpawner spawner = root.AddComponent<VehicleSpawner>();
+        spawner.vehicles = new[] { truck };
+        spawner.spawnPoint = root.transform;
+        root.SetActive(true);
+        return GameObject.Find("Truck(Clone)").GetComponent<VehicleHorn>();
     }
 
     static RainLights BuildRain()
@@ -217,6 +222,7 @@ public class DrivingTests : EngineTest
         Assert.Equal("01:05", timer.textField.text);
 
         VehicleHorn horn = BuildHorn();
+        Assert.Same(horn.transform, horn.hornSource.transform.parent);
         horn.HornOn();
         Assert.Same(horn.horn, horn.hornSource.clip);
         Assert.True(horn.hornSource.isPlaying);

@@ -26,10 +26,7 @@ public abstract class EngineTest : IDisposable
 
     protected EngineTest()
     {
-        Engine.Reset();
-        typeof(LorroFenSdkManager).GetField("_instace", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        FirstIn.RewardFromIntent = 0;
-        I2.Loc.LocalizationManager.CurrentLanguage = null;
+        NewRun(false);
         Application.logMessageReceived += OnLog;
         AndroidJavaObject.OnCall = (cls, method, args) =>
         {
@@ -40,6 +37,23 @@ public abstract class EngineTest : IDisposable
             }
             return Sdk.TryGetValue(method, out answer) ? answer : null;
         };
+    }
+
+    /// <summary>A new run of the program: the saved PlayerPrefs kept unless told otherwise.</summary>
+    protected static void NewRun(bool keepSavedPrefs = true)
+    {
+        if (keepSavedPrefs)
+        {
+            PlayerPrefs.Save();
+        }
+        Engine.Reset(keepSavedPrefs);
+        typeof(LorroFenSdkManager).GetField("_instace", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        FirstIn.RewardFromIntent = 0;
+        // The plug-ins' memory goes with the run too.
+        foreach (FieldInfo field in typeof(I2.Loc.LocalizationManager).GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static))
+        {
+            field.SetValue(null, null);
+        }
     }
 
     private void OnLog(string condition, string stackTrace, LogType type)
@@ -91,12 +105,15 @@ public abstract class EngineTest : IDisposable
         return Scenes.Make(name, parent, false);
     }
 
-    /// <summary>The date PlayerData.Init takes as the last day played.</summary>
-    protected static void SetResurgenceDate(DateTime date)
+    /// <summary>Stores a date under each record named ("LastResurgence": the last day played).</summary>
+    protected static void SetDate(DateTime date, params string[] records)
     {
-        PlayerPrefs.SetInt("LastResurgenceYear", date.Year);
-        PlayerPrefs.SetInt("LastResurgenceMonth", date.Month);
-        PlayerPrefs.SetInt("LastResurgenceDay", date.Day);
+        foreach (string record in records)
+        {
+            PlayerPrefs.SetInt(record + "Year", date.Year);
+            PlayerPrefs.SetInt(record + "Month", date.Month);
+            PlayerPrefs.SetInt(record + "Day", date.Day);
+        }
     }
 
     protected bool Logged(string text)

@@ -149,10 +149,10 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job04_DailySignIn_OnlyTodaysButtonPays()
+    public void Job04_DailySignIn_PanelOpensOnANewDay_OnlyTodaysButtonPays()
     {
         MainUtility mu = StartGarage();
-        mu.ShowSignCenter(false);
+        Tap("ScreenStart");
         Assert.True(GameObject.Find("SignPanel") != null);
         Assert.True(mu._signButtons[0].interactable);
         Assert.False(mu._signButtons[1].interactable);
@@ -168,6 +168,20 @@ public class MenuTests : EngineTest
         Assert.False(mu._redDot[1].gameObject.activeSelf);
         mu.ShowSignCenter(false);
         Assert.False(mu._signButtons[1].interactable);
+
+        foreach (int signed in new[] { 2, 8, 3 })
+        {
+            NewRun();
+            if (signed != 2)
+            {
+                SetDate(DateTime.Today.AddDays(-1), "LastResurgence", "LastGoIntoGame", "LastSigned");
+                PlayerPrefs.SetInt("SgnedCount", signed);
+            }
+            mu = StartGarage();
+            Tap("ScreenStart");
+            Assert.Equal(signed == 3, GameObject.Find("SignPanel") != null);
+        }
+        Assert.Equal(new[] { false, false, true, false, false, false, false }, Array.ConvertAll(mu._signButtons, b => b.interactable));
     }
 
     [Fact]
@@ -368,8 +382,9 @@ public class MenuTests : EngineTest
         Engine.Frame();
         Assert.Equal(15400, Coins);
 
-        mu.SignClick(mu._signButtons[0]);
-        Assert.False(PlayerData.Instace.IsNewSignDay);
+        Tap("ScreenStart");
+        Tap(mu._signButtons[0]);
+        Assert.False(PlayerData.Instace.IsNewSignDay || PlayerData.Instace.IsNewGoIntoGameDay);
         Engine.PressKey(KeyCode.T);
         Engine.Frame();
         Assert.Equal(1, PlayerPrefs.GetInt("SgnedCount"));
@@ -431,12 +446,19 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Fix_ChineseFirstRun_SignRewardToastsInChinese()
+    public void Fix_ChineseFirstRun_SignRewardToastsInChinese_AlsoInALaterRun()
     {
         InCulture("zh-CN", () =>
         {
             PlayerPrefs.SetInt("SgnedCount", 8);
             MainUtility mu = StartGarage();
+            mu.OpenPopUpWin(PopUp(mu, "SignReward"));
+            Assert.True(Logged("[Android] currentActivity.ShowToastInGame(签到成功)"));
+
+            NewRun();
+            PlayerPrefsTools.SetRecordGoIntoGameDefault();
+            Log.Clear();
+            mu = StartGarage();
             mu.OpenPopUpWin(PopUp(mu, "SignReward"));
             Assert.True(Logged("[Android] currentActivity.ShowToastInGame(签到成功)"));
         });
@@ -522,7 +544,7 @@ public class MenuTests : EngineTest
         Assert.Equal(500, Coins);
 
         UnityEngine.Object.Destroy(PlayerData.Instace.gameObject);
-        SetResurgenceDate(DateTime.Today.AddDays(-1));
+        SetDate(DateTime.Today.AddDays(-1), "LastResurgence");
         Assert.True(PlayerData.Instace.CanFreeGold);
         Assert.Equal(3, PlayerPrefsTools.RemainingFreeGoldTimes);
         Assert.Equal(0, mu.CurCoolSecond);

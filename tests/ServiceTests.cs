@@ -166,7 +166,7 @@ public class ServiceTests : EngineTest
     {
         PlayerData data = PlayerData.Instace;
         Assert.Equal(DateTime.Today, PlayerPrefsTools.LastRecoredResurgenceDate);
-        Assert.False(data.IsNewGoIntoGameDay);
+        Assert.True(data.IsNewGoIntoGameDay);
         Assert.True(data.IsNewSignDay);
         Assert.Equal(86400, PlayerData.ConvertDateTimeToTimeStamp(DateTimeOffset.FromUnixTimeSeconds(86400).LocalDateTime));
 
@@ -314,7 +314,7 @@ public class ServiceTests : EngineTest
         Assert.Equal(1, PlayerPrefs.GetInt("SgnedCount"));
 
         UnityEngine.Object.Destroy(data.gameObject);
-        SetResurgenceDate(DateTime.Today.AddDays(-1));
+        SetDate(DateTime.Today.AddDays(-1), "LastResurgence");
         data = PlayerData.Instace;
         Assert.True(data.CanResurgence && data.CanReward && data.CanDemo && data.CanFreeGold
             && data.CanAchievement && data.CanSignedPanel);
@@ -326,7 +326,7 @@ public class ServiceTests : EngineTest
         foreach (DateTime stamp in new[] { PlayerPrefsTools.LastRecoredResurgenceDate, PlayerPrefsTools.LastRecoredRewardDate,
             PlayerPrefsTools.LastRecoredDemoDate, PlayerPrefsTools.LastRecoredFreeGoldDate,
             PlayerPrefsTools.LastRecoredCoinsResurgenceDate, PlayerPrefsTools.LastRecoredAchievementDate,
-            PlayerPrefsTools.LastRecoredSignedPanelDate, PlayerPrefsTools.LastRecoredGoIntoGameDate })
+            PlayerPrefsTools.LastRecoredSignedPanelDate })
         {
             Assert.Equal(DateTime.Today, stamp);
         }
@@ -374,7 +374,7 @@ public class ServiceTests : EngineTest
         data.TotalSignedSucess();
         Assert.Equal(1, PlayerPrefs.GetInt("SignedNum"));
 
-        SetResurgenceDate(DateTime.Today.AddDays(-1));
+        SetDate(DateTime.Today.AddDays(-1), "LastResurgence");
         PlayerPrefs.SetInt("SignedNum", 4);
         data.TotalSignedSucess();
         Assert.Equal(5, PlayerPrefs.GetInt("SignedNum"));
