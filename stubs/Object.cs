@@ -310,7 +310,7 @@ namespace UnityEngine
             GameObject clone = CopyInactive(parent, copies);
             foreach (Object copy in copies.Values)
             {
-                (copy as Component)?.PointInto(copies);
+                (copy as MonoBehaviour)?.PointInto(copies);
             }
             clone.name = name + "(Clone)";
             clone._activeSelf = _activeSelf;
