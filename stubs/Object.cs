@@ -426,27 +426,14 @@ namespace UnityEngine
             return copy;
         }
 
-        /// <summary>
-        /// Points this copy's fields, and the elements of its arrays, that name an object of the
-        /// copied hierarchy at that object's copy; the arrays themselves are copied.
-        /// </summary>
+        /// <summary>Points this copy's fields that name an object of the copied hierarchy at its copy.</summary>
         internal void PointInto(Dictionary<Object, Object> copies)
         {
             for (Type type = GetType(); type != typeof(Component); type = type.BaseType)
             {
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                 {
-                    object value = field.GetValue(this);
-                    if (value is Object[] array)
-                    {
-                        Object[] copy = (Object[])array.Clone();
-                        for (int i = 0; i < copy.Length; i++)
-                        {
-                            copy[i] = copy[i] is Object o && copies.TryGetValue(o, out Object c) ? c : copy[i];
-                        }
-                        field.SetValue(this, copy);
-                    }
-                    else if (value is Object original && copies.TryGetValue(original, out Object counterpart))
+                    if (field.GetValue(this) is Object original && copies.TryGetValue(original, out Object counterpart))
                     {
                         field.SetValue(this, counterpart);
                     }
