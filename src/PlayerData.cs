@@ -93,9 +93,9 @@ public class PlayerData : MonoBehaviour
     {
         get
         {
-            // Reads the resurgence date record, not a sign-in record, and treats the streak as
-            // continuing only when that date is yesterday's local calendar day.
-            var lastRecordTime = PlayerPrefsTools.LastRecoredResurgenceDate;
+            // Reads the last sign-in date record and treats the streak as continuing only when
+            // that date is yesterday's local calendar day.
+            var lastRecordTime = PlayerPrefsTools.LastRecoredSignedDate;
 
             // Comparing year, month and day separately ignores the time of day: a record made at
             // 23:59 yesterday and one made at 00:01 yesterday both count.
@@ -537,13 +537,12 @@ public class PlayerData : MonoBehaviour
     /// <summary>总签到成功</summary>
     public void TotalSignedSucess()
     {
-        // When the previous record is not yesterday, the streak restarts from the in-memory count
-        // instead of the stored one; on a fresh instance that count is 0, so the stored value
+        // When the previous sign-in is not yesterday, the streak restarts and the stored value
         // becomes 1.
         if (!IsPreSignedDay)
         {
             PlayerPrefs.SetInt("SignedNum", 0);//清空之前连续的签到数
-            _sumSignedNum++;
+            _sumSignedNum = 1;
             PlayerPrefs.SetInt("SignedNum", _sumSignedNum);
             PlayerPrefs.Save();
         }

@@ -367,14 +367,15 @@ public class ServiceTests : EngineTest
     }
 
     [Fact]
-    public void SignInStreak_RestartsAtOneUnlessTheLastRecordIsYesterday_ThenGoesOnFromTheStoredCount()
+    public void SignInStreak_RestartsAtOneUnlessTheLastSignInIsYesterday_ThenGoesOnFromTheStoredCount()
     {
         PlayerData data = PlayerData.Instace;
         PlayerPrefs.SetInt("SignedNum", 4);
+        data.RestartSignNum();
         data.TotalSignedSucess();
         Assert.Equal(1, PlayerPrefs.GetInt("SignedNum"));
 
-        SetDate(DateTime.Today.AddDays(-1), "LastResurgence");
+        SetDate(DateTime.Today.AddDays(-1), "LastSigned");
         PlayerPrefs.SetInt("SignedNum", 4);
         data.TotalSignedSucess();
         Assert.Equal(5, PlayerPrefs.GetInt("SignedNum"));
