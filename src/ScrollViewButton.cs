@@ -15,6 +15,7 @@ public class ScrollViewButton : MonoBehaviour
     public RectTransform PanelRectTransform;
     public bool IsClickButton = false;
     private float lerpPre = 0f;
+    private float timer = 0f;
 
     void Start()
     {
@@ -29,7 +30,6 @@ public class ScrollViewButton : MonoBehaviour
         ShowRightButton();
         if (IsClickButton)
         {
-            float timer = 0f;
             timer += Time.deltaTime;
             lerpPre = timer / 10f;//10秒
             if (lerpPre >= 1f)

@@ -292,15 +292,19 @@ public class DrivingTests : EngineTest
         Assert.True(scroll.leftButton.gameObject.activeSelf);
         Assert.False(scroll.rightButton.gameObject.activeSelf);
         scroll.ClickOnRightButton();
-        Engine.Frame(5f);
+        for (int i = 0; i < 5; i++)
+        {
+            Engine.Frame(1f);
+        }
         scroll.ClickOnLeftButton();
         Assert.Equal(1000f, scroll.PanelRectTransform.position.x);
         Engine.Frame();
         Assert.False(scroll.leftButton.gameObject.activeSelf);
         Assert.True(scroll.rightButton.gameObject.activeSelf);
-        Engine.Frame(2f);
+        Engine.Frame(5f);
+        Assert.False(scroll.IsClickButton);
         scroll.ClickOnRightButton();
-        Assert.Equal(1900f, scroll.PanelRectTransform.position.x);
+        Assert.Equal(-500f, scroll.PanelRectTransform.position.x);
 
         NoviceGuide guide = Scenes.Make<NoviceGuide>("Guide", null);
         GameObject step = Scenes.Make("Step1", guide.transform, false);
