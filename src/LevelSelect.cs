@@ -45,10 +45,12 @@ public class LevelSelect : MonoBehaviour {
             price.text = levelValues[ID].ToString();
 			if (PlayerPrefs.GetInt ("Coins") < levelValues [ID]) {
 				price.color = Color.red;
-			} 
+			} else {
+				price.color = Color.white;
+			}
 
             if (PlayerPrefs.GetInt ("Languages") == 0)
-                txt_unlock.text = "UNLOCKED";
+                txt_unlock.text = "LOCKED";
             else
                 txt_unlock.text = "未解锁";
         }

@@ -109,7 +109,7 @@ public class LevelChoiceTests : EngineTest
         Assert.False(select.nextBtn.interactable);
         Assert.Equal("500", select.price.text);
         Assert.Equal(Color.red, select.price.color);
-        Assert.Equal("UNLOCKED", select.txt_unlock.text);
+        Assert.Equal("LOCKED", select.txt_unlock.text);
         Assert.Equal("02:05", select.bestTime.text);
 
         select.ClickUnLock();
