@@ -100,7 +100,7 @@ public class DrivingTests : EngineTest
     }
 
     [Fact]
-    public void Job18_TruckSpawn_SavedTruckAtSpawnPoint_RespawnPoseStartsThere()
+    public void TruckSpawn_SavedTruckAtSpawnPoint_RespawnPoseStartsThere()
     {
         GameObject prefabs = Inactive("Prefabs");
         GameObject[] trucks = { Scenes.Make("Truck0", prefabs.transform), Scenes.Make("Truck1", prefabs.transform) };
@@ -125,7 +125,7 @@ public class DrivingTests : EngineTest
     }
 
     [Fact]
-    public void Job19_PauseMenu_FreezesTime_RetryNextLevelExitRestartIt()
+    public void PauseMenu_FreezesTime_RetryNextLevelExitRestartIt()
     {
         SceneManager.sceneLoaded += BuildLevel;
         SceneManager.LoadScene("Level3");
@@ -172,7 +172,7 @@ public class DrivingTests : EngineTest
     }
 
     [Fact]
-    public void Job20_CargoRecovery_AndSwampSlowsThePlayerUntilItLeaves()
+    public void CargoRecovery_AndSwampSlowsThePlayerUntilItLeaves()
     {
         GameObject truck = Inactive("Truck");
         truck.tag = "Player";
@@ -212,7 +212,7 @@ public class DrivingTests : EngineTest
     }
 
     [Fact]
-    public void Job21_RaceTimer_Horn_RainLightningFlashesTwice()
+    public void RaceTimer_Horn_RainLightningFlashesTwice()
     {
         Engine.Frame(30f);
         TimerUp timer = BuildTimer();
@@ -242,7 +242,7 @@ public class DrivingTests : EngineTest
     }
 
     [Fact]
-    public void Job22_LightsAndFlaresFaceTheCamera_GizmoDrawn()
+    public void LightsAndFlaresFaceTheCamera_GizmoDrawn()
     {
         GameObject cam = Inactive("Main Camera");
         cam.tag = "MainCamera";
@@ -285,7 +285,7 @@ public class DrivingTests : EngineTest
     }
 
     [Fact]
-    public void Job23_ScrollArrows_NoviceGuide_GradientBottomToTop()
+    public void ScrollArrows_NoviceGuide_GradientBottomToTop()
     {
         ScrollViewButton scroll = BuildScroll(100);
         Engine.Frame();

@@ -31,7 +31,7 @@ public class LevelChoiceTests : EngineTest
     }
 
     [Fact]
-    public void Job13_LevelButtons_LockAboveMaxUnlockLevel_AndTapStartsTheLevel()
+    public void LevelButtons_LockAboveMaxUnlockLevel_AndTapStartsTheLevel()
     {
         MoodSelect mood = BuildMoodSelect(out GameObject loading);
         Engine.Frame();
@@ -53,7 +53,7 @@ public class LevelChoiceTests : EngineTest
     }
 
     [Fact]
-    public void Job14_LoadingScreen_SliderFollowsTheAsyncLoad()
+    public void LoadingScreen_SliderFollowsTheAsyncLoad()
     {
         SceneManager.LoadScene("Garage");
         GameObject loading = Inactive("Loading");
@@ -73,7 +73,7 @@ public class LevelChoiceTests : EngineTest
     }
 
     [Fact]
-    public void Job15_MapSelect_ShowsLockPriceAndBestTime_UnlocksWithCoins_AndPages()
+    public void MapSelect_ShowsLockPriceAndBestTime_UnlocksWithCoins_AndPages()
     {
         SceneManager.LoadScene("Garage");
         GameObject player = Inactive("Player");
@@ -138,7 +138,7 @@ public class LevelChoiceTests : EngineTest
     }
 
     [Fact]
-    public void Job15_LevelLoader_InALevelScene_ShowsTheSavedLevelAndDetachesIt()
+    public void LevelLoader_InALevelScene_ShowsTheSavedLevelAndDetachesIt()
     {
         SceneManager.LoadScene("Level4");
         PlayerPrefs.SetInt("LevelID", 1);
@@ -153,7 +153,7 @@ public class LevelChoiceTests : EngineTest
     }
 
     [Fact]
-    public void Job16_TruckPaint_AndControlScheme()
+    public void TruckPaint_AndControlScheme()
     {
         Color[] colors = { Color.white, Color.red, Color.yellow };
         PlayerPrefs.SetInt("TruckID", 2);
@@ -193,7 +193,7 @@ public class LevelChoiceTests : EngineTest
     }
 
     [Fact]
-    public void Job17_LevelLayout_TakesTheLevelsRow()
+    public void LevelLayout_TakesTheLevelsRow()
     {
         PlayerData.Instace.SetCurLevelIndex(2);
         GameObject level = Inactive("Level");

@@ -58,7 +58,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job01_Start_FirstRunStoresDefaults_SecondRunKeepsThem()
+    public void Start_FirstRunStoresDefaults_SecondRunKeepsThem()
     {
         InCulture("en-US", () =>
         {
@@ -84,7 +84,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job02_StartScreen_OpensMenu_AndIntentRewardIsShownThenTaken()
+    public void StartScreen_OpensMenu_AndIntentRewardIsShownThenTaken()
     {
         Scenes.Register();
         SceneManager.LoadScene("FirstIn");
@@ -111,7 +111,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job03_MenuNavigation_NextUpToTheUnlockedLevel_BackToTheStart()
+    public void MenuNavigation_NextUpToTheUnlockedLevel_BackToTheStart()
     {
         MainUtility mu = StartGarage();
         Transform main = mu.transform.Find("MainPanel");
@@ -149,7 +149,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job04_DailySignIn_PanelOpensOnANewDay_OnlyTodaysButtonPays()
+    public void DailySignIn_PanelOpensOnANewDay_OnlyTodaysButtonPays()
     {
         MainUtility mu = StartGarage();
         Tap("ScreenStart");
@@ -185,7 +185,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job05_PopUpWindows_OpenCloseTipsAndToggles()
+    public void PopUpWindows_OpenCloseTipsAndToggles()
     {
         InCulture("en-US", () =>
         {
@@ -231,7 +231,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job06_FreeCoins_VideoPaysAndCounts_CoolDownTimerRunsOut()
+    public void FreeCoins_VideoPaysAndCounts_CoolDownTimerRunsOut()
     {
         Sdk["HasVideo(free)"] = true;
         Sdk["CanShowSwich(incentive_ad)"] = true;
@@ -278,7 +278,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job07_Rating_MarketVisitPaysOnce_PraiseAndEvaluateAwards()
+    public void Rating_MarketVisitPaysOnce_PraiseAndEvaluateAwards()
     {
         Sdk["CanShowSwich(showMarket)"] = true;
         MainUtility mu = StartGarage();
@@ -312,7 +312,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job08_ShopAndExchange_ButtonsBySwitches_RedeemDelivers()
+    public void ShopAndExchange_ButtonsBySwitches_RedeemDelivers()
     {
         Sdk["CanShowSwich(pay_estimate)"] = true;
         MainUtility mu = StartGarage();
@@ -343,7 +343,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job09_GiftBag_IconPanelClose_AndTimeLimitAtStart()
+    public void GiftBag_IconPanelClose_AndTimeLimitAtStart()
     {
         MainUtility mu = StartGarage();
         Assert.False(mu._giftBag.gameObject.activeSelf);
@@ -375,7 +375,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job10_TestKeys_ECoins_TResetsSignIn_HDeletesAll()
+    public void TestKeys_ECoins_TResetsSignIn_HDeletesAll()
     {
         MainUtility mu = StartGarage();
         Engine.PressKey(KeyCode.E);
@@ -400,7 +400,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job11_BackKey_FirstToast_ThenExitPrompt()
+    public void BackKey_FirstToast_ThenExitPrompt()
     {
         StartFromFirstIn();
         Engine.PressKey(KeyCode.Escape);
@@ -414,7 +414,7 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void Job12_VersionRedDotNoAdSign_LinksLevelsAndExit()
+    public void VersionRedDotNoAdSign_LinksLevelsAndExit()
     {
         Sdk["ShowAdTip"] = true;
         Sdk["CanShowSwich(removead)"] = true;

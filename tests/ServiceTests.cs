@@ -38,7 +38,7 @@ public class ServiceTests : EngineTest
     }
 
     [Fact]
-    public void Job24_Purchases_BuyGoodsHandsTheRowToPay_AndSuccessCallbacksDeliver()
+    public void Purchases_BuyGoodsHandsTheRowToPay_AndSuccessCallbacksDeliver()
     {
         MainUtility mu = StartGarage();
         Assert.True(Logged("[Android] currentActivity.CheckPay()"));
@@ -73,7 +73,7 @@ public class ServiceTests : EngineTest
     }
 
     [Fact]
-    public void Job25_AdsAndSdk_CallsReachJava_AndJavaCallbacksReachTheGame()
+    public void AdsAndSdk_CallsReachJava_AndJavaCallbacksReachTheGame()
     {
         LorroFenAdManager ads = LorroFenAdManager.Instance;
         ads.ShowBanner(48, "main");
@@ -110,7 +110,7 @@ public class ServiceTests : EngineTest
     }
 
     [Fact]
-    public void Job26_Analytics_GlobalManagerToUmeng_AndLevelEventsToTheSdk()
+    public void Analytics_GlobalManagerToUmeng_AndLevelEventsToTheSdk()
     {
         PlayerData.Instace.SetCurLevelIndex(4);
         PlayerPrefs.SetInt("levelIndex", 4);
@@ -139,7 +139,7 @@ public class ServiceTests : EngineTest
     }
 
     [Fact]
-    public void Job27_LocalNotifications_IdsRisePerCall_CancelAllResetsThem()
+    public void LocalNotifications_IdsRisePerCall_CancelAllResetsThem()
     {
         LocalNotificationHelper.ShowNotificationDelay("Truck", "Come back", 60);
         LocalNotificationHelper.ShowNotifictionInDaySpecialTime("Truck", "Daily", new DateTime(2030, 1, 2, 3, 4, 5));
@@ -162,7 +162,7 @@ public class ServiceTests : EngineTest
     }
 
     [Fact]
-    public void Job28_DailyAllowances_FirstRunStampsTheDay_UsesPersist_ProgressUnlocks()
+    public void DailyAllowances_FirstRunStampsTheDay_UsesPersist_ProgressUnlocks()
     {
         PlayerData data = PlayerData.Instace;
         Assert.Equal(DateTime.Today, PlayerPrefsTools.LastRecoredResurgenceDate);
