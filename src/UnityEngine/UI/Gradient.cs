@@ -47,10 +47,8 @@ namespace UnityEngine.UI
             }
 
             // Determine the highest and lowest points in the list
-            float topY = float.MaxValue;
-            // Despite the names, topY ends as the smallest y and bottomY as the largest, because
-            // the loop keeps the minimum and the maximum respectively.
-            float bottomY = float.MinValue;
+            float bottomY = float.MaxValue;
+            float topY = float.MinValue;
 
             for (int i = 0; i < vertexList.Count; i++)
             {  // Store the Y co-ordinate of the current Vertex
@@ -58,19 +56,19 @@ namespace UnityEngine.UI
                 float y = vertexList[i].position.y;
 
                 // Calculate the top and bottom Y co-ordinates of the vertex field
-                if (y > bottomY)
-                {
-                    bottomY = y;
-                }
-                if (y < topY)
+                if (y > topY)
                 {
                     topY = y;
+                }
+                if (y < bottomY)
+                {
+                    bottomY = y;
                     
                 }
             }
 
             // Calculate the total height of the vertex field
-            float yDelta = bottomY - topY;
+            float yDelta = topY - bottomY;
             // Apply this gradient colour to the vertex list provided
             for (int i = 0; i < vertexList.Count; i++)
             {	// Store the vertex information 
@@ -88,13 +86,13 @@ namespace UnityEngine.UI
 
                 // For vertices from y=-10 to y=30, yDelta is 40: a vertex at y=10 gets factor 0.5,
                 // the lowest vertex gets 0 (bottomColor) and the highest gets 1 (topColor).
-                float factor = (vert.position.y - topY)/yDelta;
+                float factor = (vert.position.y - bottomY)/yDelta;
 
                 colorV *= Color32.Lerp(bottomColor, topColor, factor);
 
                 // Colour components lie in 0 to 1, so scaling by 255 and casting truncates into
                 // the byte range; for example, 0.5 becomes 127.
-                vert.color = new Color32((byte)(int)(colorV.r * 255), (byte)(int)(colorV.g * 255), (byte)(int)(colorV.b * 255), (byte)(int)(colorV.a * 255));
+                vert.color = new Color32((byte)(colorV.r * 255), (byte)(colorV.g * 255), (byte)(colorV.b * 255), (byte)(colorV.a * 255));
                 vertexList[i] = vert;
 
             }
