@@ -984,7 +984,7 @@ public class LorroFenSdkCallback : MonoBehaviour
 
     private const string VIDEO_PLAY_FAILED = "failed";
 
-    private int _cus;
+    private int _customVal;
 
     public void OnApplicationFocus(bool focus)
     {
@@ -1000,7 +1000,7 @@ public class LorroFenSdkCallback : MonoBehaviour
         string[] splitstr = strCustomVal.Split('_');
         if (splitstr.Length == 2 && splitstr[0].Equals(VIDEO_PLAY_SUCCESS))
         {
-            _cus = int.Parse(splitstr[1].Trim());
+            _customVal = int.Parse(splitstr[1].Trim());
             LorroFenSdkManager.Instance.InvokeVideoCallBack(int.Parse(splitstr[1].Trim()));
         }
     }

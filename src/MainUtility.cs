@@ -226,7 +226,7 @@ public class MainUtility : MonoBehaviour
 
         if (CurCoolSecond > 0)
         {
-            Timer1();
+            CoolTimeCountDown();
         }
 
         GiftBagTimeCount();
@@ -640,7 +640,7 @@ public class MainUtility : MonoBehaviour
         }
     }
 
-    void Timer1()
+    void CoolTimeCountDown()
     {
         if (nextTime <= Time.time)
         {

@@ -55,9 +55,9 @@ public class Pause : MonoBehaviour
 
         // With int arguments Range returns 0 or 1, so rain is turned on about half the time;
         // RainLights flashes only when ShowCarRain is 3.
-        int temp = UnityEngine.Random.Range(0, 2);
+        int rain = UnityEngine.Random.Range(0, 2);
 
-        if ( temp == 0) {
+        if ( rain == 0) {
             PlayerPrefs.SetInt("ShowCarRain", 3);
         } else {
             PlayerPrefs.SetInt("ShowCarRain", 0);
