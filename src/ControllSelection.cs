@@ -33,13 +33,13 @@ public class ControllSelection : MonoBehaviour
             {
                 // A Languages value of 0 picks English text and any other value picks Chinese; the
                 // parent Image is greyed along with the label.
-                texts[i].text = PlayerPrefs.GetInt("Languages") == 0 ? "CURRENT" : "已选择";
+                texts[i].text = PlayerPrefs.GetInt("Languages") == (int)LanguageType.English ? "CURRENT" : "已选择";
                 texts[i].color = Color.gray;
                 texts[i].gameObject.GetComponentInParent<Image>().color = Color.gray;
             }
             else
             {
-                texts[i].text = PlayerPrefs.GetInt("Languages") == 0 ? "USE" : "使用";
+                texts[i].text = PlayerPrefs.GetInt("Languages") == (int)LanguageType.English ? "USE" : "使用";
                 texts[i].color = Color.white;
                 texts[i].gameObject.GetComponentInParent<Image>().color = Color.white;
             }

@@ -49,7 +49,7 @@ public class LevelSelect : MonoBehaviour {
 				price.color = Color.white;
 			}
 
-            if (PlayerPrefs.GetInt ("Languages") == 0)
+            if (PlayerPrefs.GetInt ("Languages") == (int)LanguageType.English)
                 txt_unlock.text = "LOCKED";
             else
                 txt_unlock.text = "未解锁";

@@ -1382,13 +1382,13 @@ public class Shop : MonoBehaviour
 
         if (LorroFenAdManager.Instance.HaveVideo(LorroFenSdk.PAGE_FREE) && PlayerData.Instace.CanFreeGold && mainUtility.CurCoolSecond <= 0)
         {
-            LorroFenSdkManager.Instance.PlayLorroFenVideo(0, LorroFenSdk.PAGE_FREE, (result) =>
+            LorroFenSdkManager.Instance.PlayLorroFenVideo(LorroFenSdkManager.CUSTOM_ADDMONEY_TYPE, LorroFenSdk.PAGE_FREE, (result) =>
                 {
                     PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + watchVedioGold);
                     txt_gold.text = PlayerPrefs.GetInt("Coins") + string.Empty;
                     gameObject.SetActive(false);
                     diaLogObj.SetActive(true);
-                    txt_dialog.text = PlayerPrefs.GetInt("Languages") == 0 ? "Get " + watchVedioGold + " coins" : "获得 " + watchVedioGold + " 金币";
+                    txt_dialog.text = PlayerPrefs.GetInt("Languages") == (int)LanguageType.English ? "Get " + watchVedioGold + " coins" : "获得 " + watchVedioGold + " 金币";
                     PlayerData.Instace.FreeGoldSuccess();
                     mainUtility.ShowFreeGoldButton();
 

@@ -422,7 +422,7 @@ public class MainUtility : MonoBehaviour
         BasePopUpWin.SetActive(true);
         window.SetActive(true);
         Debug.Log("面板名字" + window.gameObject.name);
-        LorroFenAdManager.Instance.ShowBanner(48, "signin");
+        LorroFenAdManager.Instance.ShowBanner(LorroFenSdk.TOP, "signin");
       
 
     }
@@ -451,7 +451,7 @@ public class MainUtility : MonoBehaviour
             }
         }
         BasePopUpWin.SetActive(false);
-        LorroFenAdManager.Instance.ShowBanner(48, "main");
+        LorroFenAdManager.Instance.ShowBanner(LorroFenSdk.TOP, "main");
       
     }
 
@@ -655,7 +655,7 @@ public class MainUtility : MonoBehaviour
     public void GetCooTimeByFreeGoldTimes()
     {
 
-        int remainTime = 3 - PlayerPrefs.GetInt("RemainingFreeGoldTimes", 0);
+        int remainTime = PlayerData.DAY_FREEGOLD_TIMES - PlayerPrefs.GetInt("RemainingFreeGoldTimes", 0);
         switch (remainTime)
         {
             case 0:

@@ -29,7 +29,7 @@ public class Pause : MonoBehaviour
     {
         Time.timeScale = 1;
 
-        LorroFenAdManager.Instance.ShowBanner(48, "main");
+        LorroFenAdManager.Instance.ShowBanner(LorroFenSdk.TOP, "main");
     }
 
 	public void Resume()

@@ -332,7 +332,7 @@ public class PlayerData : MonoBehaviour
     {        
         // Price grows by 100 per stored coin revive: a stored count of 0 costs 100, a count of 2
         // costs 300.
-        return 100+PlayerPrefs.GetInt("CoinsResurgenceTimes")*100;
+        return PlayerPrefsNames.CoinsResurgenceStart+PlayerPrefs.GetInt(PlayerPrefsNames.CoinsResurgenceTimes)*PlayerPrefsNames.CoinsResurgenceRate;
     }
     //是否可以免费额度
     /// <summary>是否可以免费额度</summary>

@@ -114,7 +114,7 @@ public class PlayerPrefsTools
 			// C# evaluates the default argument on every read, even when the key exists. When the
 			// key is missing, the result is 900 less than what PlayerData.GetTimeNowTimeStamp
 			// returns at that moment.
-			return PlayerPrefs.GetInt (PlayerPrefsNames.LastFreeGoldRecordStamp, PlayerData.GetTimeNowTimeStamp () - 900);
+			return PlayerPrefs.GetInt (PlayerPrefsNames.LastFreeGoldRecordStamp, PlayerData.GetTimeNowTimeStamp () - PlayerData.DAY_FREE_GOLD_COOL_TIME);
 		}
 	}
 
@@ -184,22 +184,22 @@ public class PlayerPrefsTools
     /// </summary>
     public static int RemainingResurgenceTimes
     {
-        get { return PlayerPrefs.GetInt(PlayerPrefsNames.RemainingResurgenceTimes, 3); }     
+        get { return PlayerPrefs.GetInt(PlayerPrefsNames.RemainingResurgenceTimes, PlayerData.DAY_RESURGENCE_TIMESA); }     
     }
 
     public static int RemainingRewardsTimes
     {
         // The default here is 5, unlike the other counts.
-        get { return PlayerPrefs.GetInt(PlayerPrefsNames.RemainingRewardsTimes, 5); }            
+        get { return PlayerPrefs.GetInt(PlayerPrefsNames.RemainingRewardsTimes, PlayerData.DAY_REWARDS_TIMES); }            
     }
 
     public static int RemainingDemoTimes
     {
-        get { return PlayerPrefs.GetInt(PlayerPrefsNames.RemainingDemoTimes, 1); }
+        get { return PlayerPrefs.GetInt(PlayerPrefsNames.RemainingDemoTimes, PlayerData.DAY_DEMO_TIMES); }
     }
 
 	public static int RemainingFreeGoldTimes {
-		get { return PlayerPrefs.GetInt (PlayerPrefsNames.RemainingFreeGoldTimes, 3); }
+		get { return PlayerPrefs.GetInt (PlayerPrefsNames.RemainingFreeGoldTimes, PlayerData.DAY_FREEGOLD_TIMES); }
 
 	}
 
@@ -210,19 +210,19 @@ public class PlayerPrefsTools
 	public static int CoinsResurgenceTimes
     {
         // This one starts from 0, unlike the remaining counts, which start above zero.
-        get { return PlayerPrefs.GetInt(PlayerPrefsNames.CoinsResurgenceTimes, 0); }
+        get { return PlayerPrefs.GetInt(PlayerPrefsNames.CoinsResurgenceTimes, PlayerData.DAY_COINSRESURGENCE_TIMES); }
     }
 
     //记住解锁技能
     public static int RemainingAchievementTimes
     {
-        get { return PlayerPrefs.GetInt(PlayerPrefsNames.RemainingAchievementTimes, 1); }
+        get { return PlayerPrefs.GetInt(PlayerPrefsNames.RemainingAchievementTimes, PlayerData.DAY_ACHIEVEMENT_TIMES); }
     }
 
 	//记住签到界面位于哪个位置 
     public static int RemainingSignedPanelTimes
     {
-        get { return PlayerPrefs.GetInt(PlayerPrefsNames.RemainingSignedPanelTimes, 1); }
+        get { return PlayerPrefs.GetInt(PlayerPrefsNames.RemainingSignedPanelTimes, PlayerData.DAY_SIGNPANEL_TIMES); }
     }
     #endregion
 
