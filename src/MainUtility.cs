@@ -153,10 +153,10 @@ public class MainUtility : MonoBehaviour
         Debug.Log("test" + result);
 
 
-        LorroFenAdManager.Instance.ShowInterstitial("main", false, null);
+        LorroFenAdManager.Instance.ShowInterstitial(LorroFenSdk.PAGE_MAIN, false, null);
 
         _btnAboutUs.gameObject.SetActive(true);
-        if (!_evaluateGuide.HavedGetEvaluateAward && LorroFenAdManager.Instance.CanShowSwich("showMarket"))
+        if (!_evaluateGuide.HavedGetEvaluateAward && LorroFenAdManager.Instance.CanShowSwich(LorroFenSdk.SWICHTYPE_SHOW_ENTRANCE))
         {
             _btnPraise.gameObject.SetActive(true);
         }
@@ -165,7 +165,7 @@ public class MainUtility : MonoBehaviour
             _btnPraise.gameObject.SetActive(false);
         }
         CheckToShowAboutUs();
-        if (LorroFenAdManager.Instance.HaveVideo("free") && PlayerData.Instace.CanFreeGold && CurCoolSecond <= 0)
+        if (LorroFenAdManager.Instance.HaveVideo(LorroFenSdk.PAGE_FREE) && PlayerData.Instace.CanFreeGold && CurCoolSecond <= 0)
         {
 
             _objFreeGold.GetComponent<Button>().interactable = true;
@@ -422,7 +422,7 @@ public class MainUtility : MonoBehaviour
         BasePopUpWin.SetActive(true);
         window.SetActive(true);
         Debug.Log("面板名字" + window.gameObject.name);
-        LorroFenAdManager.Instance.ShowBanner(LorroFenSdk.TOP, "signin");
+        LorroFenAdManager.Instance.ShowBanner(LorroFenSdk.TOP, LorroFenSdk.PAGE_SIGNIN);
       
 
     }
@@ -451,7 +451,7 @@ public class MainUtility : MonoBehaviour
             }
         }
         BasePopUpWin.SetActive(false);
-        LorroFenAdManager.Instance.ShowBanner(LorroFenSdk.TOP, "main");
+        LorroFenAdManager.Instance.ShowBanner(LorroFenSdk.TOP, LorroFenSdk.PAGE_MAIN);
       
     }
 
@@ -585,7 +585,7 @@ public class MainUtility : MonoBehaviour
 
     private void CheckToShowAboutUs()
     {
-        if (LorroFenAdManager.Instance.CanShowSwich("kefu"))
+        if (LorroFenAdManager.Instance.CanShowSwich(LorroFenSdk.SWICHTYPE_KEFU))
         {
             _btnAboutUs.gameObject.SetActive(true);
         }
@@ -615,7 +615,7 @@ public class MainUtility : MonoBehaviour
     public bool ShowFreeGold()
     {
 
-        if (LorroFenAdManager.Instance.HaveVideo("free") && (PlayerData.Instace.CanFreeGold) && CurCoolSecond <= 0 && LorroFenAdManager.Instance.CanShowSwich("incentive_ad"))
+        if (LorroFenAdManager.Instance.HaveVideo(LorroFenSdk.PAGE_FREE) && (PlayerData.Instace.CanFreeGold) && CurCoolSecond <= 0 && LorroFenAdManager.Instance.CanShowSwich(LorroFenSdk.SWICHTYPE_INCENTIVE_AD))
         {
             return true;
         }
@@ -683,7 +683,7 @@ public class MainUtility : MonoBehaviour
     /// </summary>
     public void ShowShopButton()
     {
-        if (LorroFenAdManager.Instance.CanShowSwich("pay_estimate"))
+        if (LorroFenAdManager.Instance.CanShowSwich(LorroFenSdk.SWICHTYPE_PAY_ESTIMATE))
         {
             _btnShop.gameObject.SetActive(true);
         }
@@ -707,7 +707,7 @@ public class MainUtility : MonoBehaviour
     /// </summary>
     public void ShowChangeButton()
     {
-        if (LorroFenAdManager.Instance.CanShowSwich("kefu"))
+        if (LorroFenAdManager.Instance.CanShowSwich(LorroFenSdk.SWICHTYPE_KEFU))
         {
             _btnChange.gameObject.SetActive(true);
         }
@@ -740,7 +740,7 @@ public class MainUtility : MonoBehaviour
     /// </summary>
     public void ShowNoAdSign()
     {
-        if (LorroFenAdManager.Instance.IsShowAdTip() && LorroFenAdManager.Instance.CanShowSwich("removead"))
+        if (LorroFenAdManager.Instance.IsShowAdTip() && LorroFenAdManager.Instance.CanShowSwich(LorroFenSdk.SWICHTYPE_REMOVEAD))
         {
             _objNoadSign.SetActive(true);
         }

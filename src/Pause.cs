@@ -23,13 +23,13 @@ public class Pause : MonoBehaviour
         PauseMenu.SetActive(true);
         Time.timeScale = 0.0f;
        
-        LorroFenAdManager.Instance.ShowInterstitial("pause", false, null);
+        LorroFenAdManager.Instance.ShowInterstitial(LorroFenSdk.PAGE_PAUSE, false, null);
     }
     public void ShowLevelBeginInterstitial()
     {
         Time.timeScale = 1;
 
-        LorroFenAdManager.Instance.ShowBanner(LorroFenSdk.TOP, "main");
+        LorroFenAdManager.Instance.ShowBanner(LorroFenSdk.TOP, LorroFenSdk.PAGE_MAIN);
     }
 
 	public void Resume()
@@ -74,7 +74,7 @@ public class Pause : MonoBehaviour
 	{
         LorroFenAdManager.Instance.HideBanner();
 
-        LorroFenAdManager.Instance.ShowInterstitial("main", false, null);
+        LorroFenAdManager.Instance.ShowInterstitial(LorroFenSdk.PAGE_MAIN, false, null);
 
         Time.timeScale = 1.0f;
         SceneManager.LoadScene(name);
