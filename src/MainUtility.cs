@@ -627,8 +627,7 @@ public class MainUtility : MonoBehaviour
 
     public int CoolTime()
     {
-        int result = PlayerData.GetTimeNowTimeStamp() - PlayerPrefsTools.LastFreeGoldDate;
-        return result;
+        return PlayerData.GetTimeNowTimeStamp() - PlayerPrefsTools.LastFreeGoldDate;
     }
 
     public int CurCoolSecond
@@ -655,8 +654,8 @@ public class MainUtility : MonoBehaviour
     public void GetCooTimeByFreeGoldTimes()
     {
 
-        int remainTime = PlayerData.DAY_FREEGOLD_TIMES - PlayerPrefs.GetInt("RemainingFreeGoldTimes", 0);
-        switch (remainTime)
+        int usedTimes = PlayerData.DAY_FREEGOLD_TIMES - PlayerPrefs.GetInt("RemainingFreeGoldTimes", 0);
+        switch (usedTimes)
         {
             case 0:
                 second = 0;

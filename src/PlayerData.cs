@@ -559,7 +559,6 @@ public class PlayerData : MonoBehaviour
     public void RestartSignNum()
     {
         _sumSignedNum = PlayerPrefs.GetInt("SignedNum",0);
-        var isSigned = PlayerPrefs.GetInt("Signed",0);
         // Once the stored streak reaches 7 or more it is written back as 0; lower values are left
         // unchanged.
         if (_sumSignedNum >= 7)
